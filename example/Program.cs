@@ -61,6 +61,35 @@ namespace Example {
 			events.ExecuteComplete -= executeComplete;
 			((IDisposable)provider).Dispose();
 			Console.WriteLine("Sinks still advised: " + connection.Sinks.Count);
+
+			var recordset = new ConnectionPointStandIn<RecordsetEvents>();
+			var recordsetEvents = (RecordsetEvents_Event)CreateProvider("RecordsetEvents_EventProvider", recordset);
+			RecordsetEvents_WillMoveEventHandler willMove = (adReason, ref adStatus, pRecordset) => {
+				Console.WriteLine("WillMove saw: " + adReason);
+			};
+			RecordsetEvents_MoveCompleteEventHandler moveComplete = (adReason, pError, ref adStatus, pRecordset) => {
+				Console.WriteLine("MoveComplete saw: " + adReason + ", " + adStatus);
+			};
+			RecordsetEvents_EndOfRecordsetEventHandler endOfRecordset = (ref fMoreData, ref adStatus, pRecordset) => {
+				Console.WriteLine("EndOfRecordset saw: fMoreData " + fMoreData);
+				fMoreData = true;
+			};
+			recordsetEvents.WillMove += willMove;
+			recordsetEvents.MoveComplete += moveComplete;
+			recordsetEvents.EndOfRecordset += endOfRecordset;
+			Console.WriteLine("Recordset sinks advised: " + recordset.Sinks.Count);
+			foreach (RecordsetEvents sink in recordset.Sinks) {
+				var status = EventStatusEnum.adStatusOK;
+				bool moreData = false;
+				sink.WillMove(EventReasonEnum.adRsnMoveNext, ref status, null);
+				sink.MoveComplete(EventReasonEnum.adRsnMoveNext, null, ref status, null);
+				sink.EndOfRecordset(ref moreData, ref status, null);
+				Console.WriteLine("EndOfRecordset came back: fMoreData " + moreData);
+			}
+			recordsetEvents.WillMove -= willMove;
+			recordsetEvents.MoveComplete -= moveComplete;
+			recordsetEvents.EndOfRecordset -= endOfRecordset;
+			Console.WriteLine("Recordset sinks still advised: " + recordset.Sinks.Count);
 			return 0;
 		}
 	}

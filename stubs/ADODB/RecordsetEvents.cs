@@ -1,5 +1,6 @@
 // Stand-in for the ADODB interop assembly's RecordsetEvents types: the outgoing interface that
-// RecordsetEvents_SinkHelper implements, and its delegates.
+// RecordsetEvents_SinkHelper implements, its delegates, and the .NET event interface that
+// RecordsetEvents_EventProvider implements.
 using System.Runtime.InteropServices;
 namespace ADODB {
 	[Guid("00000266-0000-0010-8000-00AA006D2EA4")]
@@ -27,4 +28,17 @@ namespace ADODB {
 	public delegate void RecordsetEvents_EndOfRecordsetEventHandler(ref bool fMoreData, ref EventStatusEnum adStatus, _Recordset pRecordset);
 	public delegate void RecordsetEvents_FetchProgressEventHandler(int Progress, int MaxProgress, ref EventStatusEnum adStatus, _Recordset pRecordset);
 	public delegate void RecordsetEvents_FetchCompleteEventHandler(Error pError, ref EventStatusEnum adStatus, _Recordset pRecordset);
+	public interface RecordsetEvents_Event {
+		event RecordsetEvents_WillChangeFieldEventHandler WillChangeField;
+		event RecordsetEvents_FieldChangeCompleteEventHandler FieldChangeComplete;
+		event RecordsetEvents_WillChangeRecordEventHandler WillChangeRecord;
+		event RecordsetEvents_RecordChangeCompleteEventHandler RecordChangeComplete;
+		event RecordsetEvents_WillChangeRecordsetEventHandler WillChangeRecordset;
+		event RecordsetEvents_RecordsetChangeCompleteEventHandler RecordsetChangeComplete;
+		event RecordsetEvents_WillMoveEventHandler WillMove;
+		event RecordsetEvents_MoveCompleteEventHandler MoveComplete;
+		event RecordsetEvents_EndOfRecordsetEventHandler EndOfRecordset;
+		event RecordsetEvents_FetchProgressEventHandler FetchProgress;
+		event RecordsetEvents_FetchCompleteEventHandler FetchComplete;
+	}
 }

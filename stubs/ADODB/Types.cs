@@ -7,8 +7,6 @@ namespace ADODB {
 	public interface _Recordset {}
 	public enum EventStatusEnum {
 		adStatusOK = 1,
-		adStatusErrorsOccurred = 2,
-		adStatusCantDeny = 3,
 		adStatusCancel = 4,
 		adStatusUnwantedEvent = 5
 	}
@@ -21,7 +19,6 @@ namespace ADODB {
 		adLockOptimistic = 3
 	}
 	public enum EventReasonEnum {
-		adRsnMoveFirst = 12,
 		adRsnMoveNext = 13
 	}
 }
