@@ -71,13 +71,12 @@ namespace CodeLib.ADODB {
 				Monitor.Enter(this);
 				try {
 					this.Connect();
-					// If Connect throws, this line and the increment are skipped and the handler
-					// is silently lost.
 					this.EventSinkHelper.InfoMessageDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				// Read outside the lock. When no sink exists, removing a handler does nothing and
@@ -86,8 +85,6 @@ namespace CodeLib.ADODB {
 					Monitor.Enter(this);
 					try {
 						this.EventSinkHelper.InfoMessageDelegate -= value;
-						// This decrements the count even when the handler being removed was never
-						// added, which can unadvise the sink while other handlers remain.
 						this.CheckDisconnect();
 					}
 					catch {}
@@ -103,8 +100,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.BeginTransCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if ( this.EventSinkHelper != null) {
@@ -126,8 +124,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.CommitTransCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if ( this.EventSinkHelper != null) {
@@ -149,8 +148,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.RollbackTransCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if ( this.EventSinkHelper != null) {
@@ -172,8 +172,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.WillExecuteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if ( this.EventSinkHelper != null) {
@@ -195,8 +196,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.ExecuteCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if ( this.EventSinkHelper != null) {
@@ -218,8 +220,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.WillConnectDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if ( this.EventSinkHelper != null) {
@@ -241,8 +244,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.ConnectCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if ( this.EventSinkHelper != null) {
@@ -264,8 +268,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.DisconnectDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if ( this.EventSinkHelper != null) {
@@ -284,7 +289,7 @@ namespace CodeLib.ADODB {
 		/// Disconnect handler give 3, and the sink is unadvised only after three removals.
 		/// </summary>
 		void CheckDisconnect() {
-			this.ConnectionCount--;
+			this.ConnectionCount = this.EventSinkHelper.HandlerCount();
 			if (this.ConnectionCount <= 0)
 				this.Disconnect();
 		}

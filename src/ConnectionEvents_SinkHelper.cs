@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using ADODB;
 namespace CodeLib.ADODB {
@@ -175,6 +176,21 @@ namespace CodeLib.ADODB {
 		void ConnectionEvents.Disconnect(ref EventStatusEnum adStatus, _Connection pConnection) {
 			if (DisconnectDelegate != null)
 				this.DisconnectDelegate(ref adStatus, pConnection);
+		}
+		/// <summary>
+		/// The handlers now added across all events, which the provider's count follows.
+		/// </summary>
+		internal int HandlerCount() {
+			int count = 0;
+			foreach (Delegate deleg in new Delegate[] {
+					this.InfoMessageDelegate, this.BeginTransCompleteDelegate,
+					this.CommitTransCompleteDelegate, this.RollbackTransCompleteDelegate,
+					this.WillExecuteDelegate, this.ExecuteCompleteDelegate, this.WillConnectDelegate,
+					this.ConnectCompleteDelegate, this.DisconnectDelegate
+				})
+				if (deleg != null)
+					count += deleg.GetInvocationList().Length;
+			return count;
 		}
 	}
 }

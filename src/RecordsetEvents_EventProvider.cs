@@ -53,8 +53,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.WillChangeFieldDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -76,8 +77,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.FieldChangeCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -99,8 +101,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.WillChangeRecordDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -122,8 +125,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.RecordChangeCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -145,8 +149,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.WillChangeRecordsetDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -168,8 +173,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.RecordsetChangeCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -191,8 +197,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.WillMoveDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -214,8 +221,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.MoveCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -237,8 +245,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.EndOfRecordsetDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -260,8 +269,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.FetchProgressDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -283,8 +293,9 @@ namespace CodeLib.ADODB {
 					this.EventSinkHelper.FetchCompleteDelegate += value;
 					this.ConnectionCount++;
 				}
-				catch {}
-				Monitor.Exit(this);
+				finally {
+					Monitor.Exit(this);
+				}
 			}
 			remove {
 				if (this.EventSinkHelper != null) {
@@ -302,7 +313,7 @@ namespace CodeLib.ADODB {
 		/// The count covers all eleven events together.
 		/// </summary>
 		void CheckDisconnect() {
-			this.ConnectionCount--;
+			this.ConnectionCount = this.EventSinkHelper.HandlerCount();
 			if (this.ConnectionCount <= 0)
 				this.Disconnect();
 		}

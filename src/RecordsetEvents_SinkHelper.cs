@@ -212,5 +212,21 @@ namespace CodeLib.ADODB {
 			if (FetchCompleteDelegate != null)
 				this.FetchCompleteDelegate(pError, ref adStatus, pRecordset);
 		}
+		/// <summary>
+		/// The handlers now added across all events, which the provider's count follows.
+		/// </summary>
+		internal int HandlerCount() {
+			int count = 0;
+			foreach (Delegate deleg in new Delegate[] {
+					this.WillChangeFieldDelegate, this.FieldChangeCompleteDelegate,
+					this.WillChangeRecordDelegate, this.RecordChangeCompleteDelegate,
+					this.WillChangeRecordsetDelegate, this.RecordsetChangeCompleteDelegate,
+					this.WillMoveDelegate, this.MoveCompleteDelegate, this.EndOfRecordsetDelegate,
+					this.FetchProgressDelegate, this.FetchCompleteDelegate
+				})
+				if (deleg != null)
+					count += deleg.GetInvocationList().Length;
+			return count;
+		}
 	}
 }

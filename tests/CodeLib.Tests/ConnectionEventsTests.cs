@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using ADODB;
 using CodeLib.ADODB;
 using Xunit;
@@ -60,11 +61,11 @@ namespace CodeLib.Tests {
 			Assert.Empty(this.connection.Sinks);
 		}
 		[Fact]
-		public void ContainerWithoutConnectionEventsLosesTheHandler() {
+		public void ContainerWithoutConnectionEventsRefusesTheHandler() {
 			var recordset = new ConnectionPointStandIn<RecordsetEvents>();
 			var events = CreateProvider<ConnectionEvents_Event>(typeof(ConnectionEvents_EventProvider), recordset);
 			ConnectionEvents_DisconnectEventHandler onDisconnect = (ref adStatus, pConnection) => {};
-			events.Disconnect += onDisconnect;
+			Assert.Throws<COMException>(() => events.Disconnect += onDisconnect);
 			Assert.Empty(recordset.Sinks);
 			events.Disconnect -= onDisconnect;
 		}
