@@ -1,9 +1,7 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using System.Threading;
 using ADODB;
-using CodeLib;
 namespace CodeLib.ADODB {
 	/// <summary>
 	/// A single sink is shared by all eight events. It is advised when the first handler is added

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using CodeLib;
 using ADODB;
 namespace CodeLib.ADODB {
 	/// <summary>
